@@ -5,7 +5,7 @@ namespace MailerPrzypomnien {
         /// <summary>
         /// Wymagana zmienna projektanta.
         /// </summary>
-        private IContainer components = null;
+        protected IContainer components = null;
 
         /// <summary>
         /// Wyczyść wszystkie używane zasoby.
@@ -56,6 +56,12 @@ namespace MailerPrzypomnien {
             this.sl_GrupaKhTableAdapter1 = new MailerPrzypomnien.DS_DataSetTableAdapters.sl_GrupaKhTableAdapter();
             this.slCechaKhBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.slGrupaKhBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.lblGrupaKh = new System.Windows.Forms.Label();
+            this.frintGrupaKh = new DevExpress.XtraEditors.LookUpEdit();
+            this.lblCechaKh = new System.Windows.Forms.Label();
+            this.frintCechaKh = new DevExpress.XtraEditors.LookUpEdit();
             ((System.ComponentModel.ISupportInitialize)(this.zzsemiListaRozrachunkowBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dS_DataSet)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).BeginInit();
@@ -65,6 +71,8 @@ namespace MailerPrzypomnien {
             ((System.ComponentModel.ISupportInitialize)(this.frtxtTowarSymbol.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.slCechaKhBindingSource1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.slGrupaKhBindingSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
             // 
             // zzsemiListaRozrachunkowBindingSource
@@ -76,6 +84,47 @@ namespace MailerPrzypomnien {
             // 
             this.dS_DataSet.DataSetName = "DS_DataSet";
             this.dS_DataSet.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            // 
+            // backgroundWorkerPobieranieDanych
+            // 
+            this.backgroundWorkerPobieranieDanych.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerPobieranieDanych_DoWork);
+            this.backgroundWorkerPobieranieDanych.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerPobieranieDanych_RunWorkerCompleted);
+            // 
+            // backgroundWorkerWysylanie
+            // 
+            this.backgroundWorkerWysylanie.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerWysylanie_DoWork);
+            this.backgroundWorkerWysylanie.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerWysylanie_RunWorkerCompleted);
+            // 
+            // gridControl1
+            // 
+            this.gridControl1.DataSource = this.zzsemiListaRozrachunkowBindingSource;
+            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl1.MainView = this.gridView1;
+            this.gridControl1.Name = "gridControl1";
+            this.gridControl1.TabIndex = 1;
+            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView1});
+            // 
+            // gridView1
+            // 
+            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colnzf_Id,
+            this.colnzf_IdObiektu,
+            this.colnzf_IdDokumentAuto,
+            this.colnzf_Data,
+            this.colnzf_NumerPelny,
+            this.coladr_Symbol,
+            this.coladr_Nazwa,
+            this.colnzf_TerminPlatnosci,
+            this.colDniSpoznienia,
+            this.colnaleznosc,
+            this.colkh_EMail,
+            this.coltel_Numer});
+            this.gridView1.GridControl = this.gridControl1;
+            this.gridView1.Name = "gridView1";
+            this.gridView1.OptionsBehavior.Editable = false;
+            this.gridView1.OptionsSelection.MultiSelect = true;
+            this.gridView1.OptionsView.ShowGroupPanel = false;
             // 
             // Root
             // 
@@ -206,12 +255,19 @@ namespace MailerPrzypomnien {
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 12.82051F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 30F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 35.89743F));
+            this.tableLayoutPanel4.Controls.Add(this.lblGrupaKh, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.frintGrupaKh, 1, 0);
+            this.tableLayoutPanel4.Controls.Add(this.lblCechaKh, 3, 0);
+            this.tableLayoutPanel4.Controls.Add(this.frintCechaKh, 5, 0);
             this.tableLayoutPanel4.Controls.Add(this.btnFiltr, 7, 0);
+            this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel4.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel4.Name = "tableLayoutPanel4";
             this.tableLayoutPanel4.RowCount = 1;
-            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.tableLayoutPanel4.Size = new System.Drawing.Size(200, 100);
+            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
+            this.tableLayoutPanel4.SetColumnSpan(this.frintGrupaKh, 2);
+            this.tableLayoutPanel4.SetColumnSpan(this.frintCechaKh, 2);
+            this.tableLayoutPanel4.Size = new System.Drawing.Size(703, 28);
             this.tableLayoutPanel4.TabIndex = 0;
             // 
             // btnFiltr
@@ -231,6 +287,42 @@ namespace MailerPrzypomnien {
             this.btnFiltr.TabIndex = 14;
             this.btnFiltr.UseVisualStyleBackColor = false;
             this.btnFiltr.Visible = false;
+            // 
+            // lblGrupaKh
+            // 
+            this.lblGrupaKh.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.lblGrupaKh.AutoSize = true;
+            this.lblGrupaKh.Name = "lblGrupaKh";
+            this.lblGrupaKh.Text = "Grupa:";
+            // 
+            // frintGrupaKh
+            // 
+            this.frintGrupaKh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.frintGrupaKh.Name = "frintGrupaKh";
+            this.frintGrupaKh.Properties.DataSource = this.slGrupaKhBindingSource1;
+            this.frintGrupaKh.Properties.DisplayMember = "grk_Nazwa";
+            this.frintGrupaKh.Properties.NullText = "(wszystkie grupy)";
+            this.frintGrupaKh.Properties.ValueMember = "grk_Id";
+            this.frintGrupaKh.TabIndex = 1;
+            this.frintGrupaKh.EditValueChanged += new System.EventHandler(this.frintFiltr_EditValueChanged);
+            // 
+            // lblCechaKh
+            // 
+            this.lblCechaKh.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.lblCechaKh.AutoSize = true;
+            this.lblCechaKh.Name = "lblCechaKh";
+            this.lblCechaKh.Text = "Cecha:";
+            // 
+            // frintCechaKh
+            // 
+            this.frintCechaKh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.frintCechaKh.Name = "frintCechaKh";
+            this.frintCechaKh.Properties.DataSource = this.slCechaKhBindingSource1;
+            this.frintCechaKh.Properties.DisplayMember = "ckh_Nazwa";
+            this.frintCechaKh.Properties.NullText = "(wszystkie cechy)";
+            this.frintCechaKh.Properties.ValueMember = "ckh_Id";
+            this.frintCechaKh.TabIndex = 2;
+            this.frintCechaKh.EditValueChanged += new System.EventHandler(this.frintFiltr_EditValueChanged);
             // 
             // frtxtTowarSymbol
             // 
@@ -266,8 +358,11 @@ namespace MailerPrzypomnien {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.gridControl1);
+            this.Controls.Add(this.tableLayoutPanel4);
             this.Name = "UC_Wysylanie";
             this.Size = new System.Drawing.Size(703, 317);
+            this.Load += new System.EventHandler(this.UC_Wysylanie_Load);
             ((System.ComponentModel.ISupportInitialize)(this.zzsemiListaRozrachunkowBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dS_DataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).EndInit();
@@ -277,6 +372,8 @@ namespace MailerPrzypomnien {
             ((System.ComponentModel.ISupportInitialize)(this.frtxtTowarSymbol.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.slCechaKhBindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.slGrupaKhBindingSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -296,6 +393,12 @@ namespace MailerPrzypomnien {
         private DevExpress.XtraGrid.Columns.GridColumn colkh_EMail;
         private DevExpress.XtraGrid.Columns.GridColumn coltel_Numer;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem2;
+        protected DevExpress.XtraGrid.GridControl gridControl1;
+        protected DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+        private System.Windows.Forms.Label lblGrupaKh;
+        private DevExpress.XtraEditors.LookUpEdit frintGrupaKh;
+        private System.Windows.Forms.Label lblCechaKh;
+        private DevExpress.XtraEditors.LookUpEdit frintCechaKh;
         #region Kontrolki Uzytkownika
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
         private System.Windows.Forms.Button btnFiltr;

@@ -1,3 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
 using System.Text;
 using System.Net.Mail;
 using System.Windows.Forms;
@@ -50,19 +57,258 @@ namespace MailerPrzypomnien
         {
         }
 
+        /// <summary>Zaznaczone wiersze listy pogrupowane po kontrahencie.</summary>
+        protected List<IGrouping<int, DataRow>> vrcKontrahenci;
+
+        private string vrcWariant = "";
+        private DevExpress.XtraBars.BarSubItem vrcWariantLista;
+
+        private string FolderWariantow
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "elmeTia", "Warianty", ModulNazwa); }
+        }
+
+        private void PobierzKontrahentow()
+        {
+            vrcKontrahenci = gridView1.GetSelectedRows().Select(h => gridView1.GetDataRow(h))
+                .GroupBy(r => Convert.ToInt32(r["nzf_IdObiektu"])).ToList();
+        }
+
         protected void WyslijMaile()
         {
-            Cl_Wspolna.Blad(" jak widzisz to okno to skopiuj sobie zawartosc funkcji z uc_reklama");
+            PobierzKontrahentow();
+            if (!SprawdzCzyKontynuowac())
+            {
+                return;
+            }
+
+            SmtpClient vrlKlient = new SmtpClient(vrcParametr.SmtpSerwer, vrcParametr.SmtpPort);
+            vrlKlient.EnableSsl = vrcParametr.SmtpSsl;
+            if (vrcParametr.SmtpLogin != "")
+            {
+                vrlKlient.Credentials = new NetworkCredential(vrcParametr.SmtpLogin, vrcParametr.SmtpHaslo);
+            }
+
+            backgroundWorkerWysylanie.RunWorkerAsync(vrlKlient);
+            vrcOkno.MainLabel = "Wysyłanie wiadomości...";
+            vrcOkno.ShowDialog();
+        }
+
+        /// <summary>Wysyła e-mail do kontrahenta z wiersza; brak adresu albo błąd trafia do loga.</summary>
+        protected void WyslijMail(SmtpClient vrpKlient, DataRow vrpKontrahent, string vrpTemat, string vrpTresc, ref int vrpWyslanych, StringBuilder vrpLog, ref bool vrpBlad)
+        {
+            string vrlAdres = vrpKontrahent["kh_EMail"].ToString().Trim();
+            try
+            {
+                if (vrlAdres == "")
+                {
+                    throw new Exception("brak adresu e-mail");
+                }
+                MailMessage vrlWiadomosc = new MailMessage(vrcParametr.SmtpNadawca, vrlAdres, vrpTemat, vrpTresc);
+                vrlWiadomosc.IsBodyHtml = true;
+                vrpKlient.Send(vrlWiadomosc);
+                vrpWyslanych++;
+            }
+            catch (Exception vrlEx)
+            {
+                vrpLog.AppendLine(vrpKontrahent["adr_Symbol"] + ": " + vrlEx.Message);
+                vrpBlad = true;
+            }
         }
 
         protected void WyslijSMS()
         {
-            Cl_Wspolna.Blad(" jak widzisz to okno to skopiuj sobie zawartosc funkcji z uc_reklama");
+            PobierzKontrahentow();
+            if (!SprawdzCzyKontynuowac())
+            {
+                return;
+            }
+
+            elmeTia.SMS.SMS vrlSms = new elmeTia.SMS.SMS(vrcParametr.SmsLogin, vrcParametr.SmsHaslo, false, vrcParametr.SmsNadawca);
+            string vrlTresc = PobierzWiadomosc("SmsTresc");
+            int vrlWyslanych = 0;
+            StringBuilder vrlLog = new StringBuilder();
+
+            foreach (IGrouping<int, DataRow> vrlKontrahent in vrcKontrahenci)
+            {
+                DataRow vrlWiersz = vrlKontrahent.First();
+                string vrlNumer = vrlWiersz["tel_Numer"].ToString();
+                try
+                {
+                    if (vrlSms.Wyslij(vrlTresc, vrlNumer, false))
+                    {
+                        vrlWyslanych++;
+                    }
+                    else
+                    {
+                        vrlLog.AppendLine(vrlWiersz["adr_Symbol"] + ": błędny numer telefonu " + vrlNumer);
+                    }
+                }
+                catch (Exception vrlEx)
+                {
+                    vrlLog.AppendLine(vrlWiersz["adr_Symbol"] + ": " + vrlEx.Message);
+                }
+            }
+
+            Raport(vrlWyslanych, vrlLog, vrlLog.Length > 0);
         }
 
+        private void Raport(int vrpWyslanych, StringBuilder vrpLog, bool vrpBlad)
+        {
+            if (vrpBlad)
+            {
+                Cl_Wspolna.Blad("Wysłano wiadomości: " + vrpWyslanych + "\nNie wysłano:\n" + vrpLog);
+            }
+            else
+            {
+                Cl_Wspolna.Komunikat("Wysłano wiadomości: " + vrpWyslanych);
+            }
+        }
+
+        /// <summary>Pobiera listę w tle, pokazując okno ładowania.</summary>
         protected void PerformLoading()
         {
-            Cl_Wspolna.Blad(" jak widzisz to okno to skopiuj sobie zawartosc funkcji z uc_reklama");
+            if (backgroundWorkerPobieranieDanych.IsBusy)
+            {
+                return;
+            }
+            backgroundWorkerPobieranieDanych.RunWorkerAsync(new int?[] { Filtr(frintGrupaKh), Filtr(frintCechaKh) });
+            vrcOkno.ShowDialog();
+        }
+
+        private static int? Filtr(DevExpress.XtraEditors.LookUpEdit vrpLista)
+        {
+            return vrpLista.EditValue == null ? (int?)null : Convert.ToInt32(vrpLista.EditValue);
+        }
+
+        private void UC_Wysylanie_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                sl_GrupaKhTableAdapter1.Fill(dS_DataSet.sl_GrupaKh);
+                sl_CechaKhTableAdapter1.Fill(dS_DataSet.sl_CechaKh);
+            }
+            catch (Exception vrlEx)
+            {
+                Cl_Wspolna.Blad(vrlEx.Message);
+            }
+            PerformLoading("Pobieranie rozrachunków...");
+        }
+
+        private void frintFiltr_EditValueChanged(object sender, EventArgs e)
+        {
+            PerformLoading("Pobieranie rozrachunków...");
+        }
+
+        private void backgroundWorkerPobieranieDanych_DoWork(object sender, DoWorkEventArgs e)
+        {
+            int?[] vrlFiltr = (int?[])e.Argument;
+            DS_DataSet vrlDane = new DS_DataSet();
+            zzs_emi_ListaRozrachunkowTableAdapter.Fill(vrlDane.zzs_emi_ListaRozrachunkow, vrlFiltr[0], vrlFiltr[1]);
+            e.Result = vrlDane.zzs_emi_ListaRozrachunkow;
+        }
+
+        private void backgroundWorkerPobieranieDanych_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            vrcOkno.DialogResult = DialogResult.OK;
+            if (e.Error != null)
+            {
+                Cl_Wspolna.Blad(e.Error.Message);
+                return;
+            }
+            dS_DataSet.zzs_emi_ListaRozrachunkow.Clear();
+            dS_DataSet.zzs_emi_ListaRozrachunkow.Merge((DataTable)e.Result);
+            gridView1.SelectAll();
+        }
+
+        private void backgroundWorkerWysylanie_DoWork(object sender, DoWorkEventArgs e)
+        {
+            SmtpClient vrlKlient = (SmtpClient)e.Argument;
+            int vrlWyslanych = 0;
+            StringBuilder vrlLog = new StringBuilder();
+            bool vrlBlad = false;
+            WyslijWiadomosci(ref vrlKlient, ref vrlWyslanych, ref vrlLog, ref vrlBlad);
+            e.Result = new object[] { vrlWyslanych, vrlLog, vrlBlad };
+        }
+
+        private void backgroundWorkerWysylanie_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            vrcOkno.DialogResult = DialogResult.OK;
+            if (e.Error != null)
+            {
+                Cl_Wspolna.Blad(e.Error.Message);
+                return;
+            }
+            object[] vrlWynik = (object[])e.Result;
+            Raport((int)vrlWynik[0], (StringBuilder)vrlWynik[1], (bool)vrlWynik[2]);
+        }
+
+        public override void Odswiez()
+        {
+            PerformLoading("Pobieranie rozrachunków...");
+        }
+
+        public override bool ZaznaczWszystkie()
+        {
+            if (gridView1.SelectedRowsCount == gridView1.RowCount)
+            {
+                gridView1.ClearSelection();
+                return false;
+            }
+            gridView1.SelectAll();
+            return true;
+        }
+
+        public override void Eksport()
+        {
+            SaveFileDialog vrlOkno = new SaveFileDialog();
+            vrlOkno.Filter = "Plik CSV (*.csv)|*.csv";
+            vrlOkno.FileName = ModulNazwa + ".csv";
+            if (vrlOkno.ShowDialog() == DialogResult.OK)
+            {
+                gridView1.ExportToCsv(vrlOkno.FileName);
+                Cl_Wspolna.Komunikat("Zapisano plik " + vrlOkno.FileName);
+            }
+        }
+
+        public override void PokazEdytorWariantow()
+        {
+            Frm_KreatorWariantow vrlKreator = new Frm_KreatorWariantow(gridView1, vrcWariant);
+            if (vrlKreator.ShowDialog() == DialogResult.OK)
+            {
+                Directory.CreateDirectory(FolderWariantow);
+                gridView1.SaveLayoutToXml(Path.Combine(FolderWariantow, vrlKreator.Nazwa + ".xml"));
+                vrcWariant = vrlKreator.Nazwa;
+                if (vrcWariantLista != null)
+                {
+                    PodepnijWarianty(vrcWariantLista);
+                }
+            }
+        }
+
+        /// <summary>Wypełnia listę wariantów zapisanymi wariantami modułu.</summary>
+        public override void PodepnijWarianty(DevExpress.XtraBars.BarSubItem vrpLista)
+        {
+            vrcWariantLista = vrpLista;
+            vrpLista.Caption = "Wariant (" + vrcWariant + ")";
+            vrpLista.ItemLinks.Clear();
+            if (!Directory.Exists(FolderWariantow))
+            {
+                return;
+            }
+            foreach (string vrlPlik in Directory.GetFiles(FolderWariantow, "*.xml").OrderBy(p => p))
+            {
+                DevExpress.XtraBars.BarButtonItem vrlPozycja = new DevExpress.XtraBars.BarButtonItem(vrpLista.Manager, Path.GetFileNameWithoutExtension(vrlPlik));
+                vrlPozycja.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(Wariant_ItemClick);
+                vrpLista.AddItem(vrlPozycja);
+            }
+        }
+
+        private void Wariant_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            gridView1.RestoreLayoutFromXml(Path.Combine(FolderWariantow, e.Item.Caption + ".xml"));
+            vrcWariant = e.Item.Caption;
+            vrcWariantLista.Caption = "Wariant (" + vrcWariant + ")";
         }
 
         protected void PerformLoading(string vrpLabelText)
@@ -81,8 +327,7 @@ namespace MailerPrzypomnien
 
         protected string PobierzWiadomosc(string vrpNazwaWiadomosci)
         {
-            Cl_Wspolna.Blad(" jak widzisz to okno to skopiuj sobie zawartosc funkcji z uc_reklama");
-            return "";
+            return vrcParametr.Wiadomosci[vrpNazwaWiadomosci];
         }
 
     }

@@ -36,6 +36,8 @@ namespace elmeTia
         private DevExpress.XtraBars.BarStaticItem ttlPusty;
         private DevExpress.XtraBars.BarSubItem mmpModuly;
         private DevExpress.XtraBars.BarSubItem mmpAdministracja;
+        private DevExpress.XtraBars.BarSubItem mmpProgram;
+        private DevExpress.XtraBars.BarButtonItem mmiProgramWyloguj;
         private DevExpress.XtraNavBar.NavBarItem navBarItemWezwania;
         private DevExpress.XtraNavBar.NavBarItem navBarItemReklama;
         private DevExpress.XtraNavBar.NavBarItem navBarItemUstawienia;
@@ -461,6 +463,8 @@ namespace elmeTia
             this.frmToolBoxTop = new DevExpress.XtraBars.Bar();
             this.ttlFirma = new DevExpress.XtraBars.BarStaticItem();
             this.frmMainMenu = new DevExpress.XtraBars.Bar();
+            this.mmpProgram = new DevExpress.XtraBars.BarSubItem();
+            this.mmiProgramWyloguj = new DevExpress.XtraBars.BarButtonItem();
             this.mmpModuly = new DevExpress.XtraBars.BarSubItem();
             this.mmiReklama = new DevExpress.XtraBars.BarButtonItem();
             this.mmiWezwania = new DevExpress.XtraBars.BarButtonItem();
@@ -527,9 +531,11 @@ namespace elmeTia
             this.mmiReklama,
             this.mmiWezwania,
             this.mmiUstawienia,
-            this.tbbZaznaczWszystkie});
+            this.tbbZaznaczWszystkie,
+            this.mmpProgram,
+            this.mmiProgramWyloguj});
             this.frmBarManager.MainMenu = this.frmMainMenu;
-            this.frmBarManager.MaxItemId = 33;
+            this.frmBarManager.MaxItemId = 35;
             this.frmBarManager.StatusBar = this.frmStatusBar;
             // 
             // frmToolBoxTop
@@ -561,6 +567,7 @@ namespace elmeTia
             this.frmMainMenu.DockRow = 0;
             this.frmMainMenu.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
             this.frmMainMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.mmpProgram),
             new DevExpress.XtraBars.LinkPersistInfo(this.mmpModuly),
             new DevExpress.XtraBars.LinkPersistInfo(this.mmpAdministracja, true)});
             this.frmMainMenu.OptionsBar.AllowQuickCustomization = false;
@@ -568,6 +575,21 @@ namespace elmeTia
             this.frmMainMenu.OptionsBar.MultiLine = true;
             this.frmMainMenu.OptionsBar.UseWholeRow = true;
             this.frmMainMenu.Text = "Main menu";
+            // 
+            // mmpProgram
+            // 
+            this.mmpProgram.Caption = "Program";
+            this.mmpProgram.Id = 33;
+            this.mmpProgram.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.mmiProgramWyloguj)});
+            this.mmpProgram.Name = "mmpProgram";
+            // 
+            // mmiProgramWyloguj
+            // 
+            this.mmiProgramWyloguj.Caption = "Wyloguj";
+            this.mmiProgramWyloguj.Id = 34;
+            this.mmiProgramWyloguj.Name = "mmiProgramWyloguj";
+            this.mmiProgramWyloguj.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mmiProgramWyloguj_ItemClick);
             // 
             // mmpModuly
             // 

@@ -62,6 +62,7 @@ namespace MailerPrzypomnien.Administracja
                 }
                 finally
                 {
+                    vrcTransakcja = null;
                     // Closing is required because the same connection serves every call, and
                     // opening a connection that is already open throws. If Open itself failed, the
                     // state is not Open and nothing is closed.
