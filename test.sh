@@ -12,8 +12,8 @@ dotnet build -nologo -v q -c Release stubs/SqlServer/SqlServer.csproj
 bash stubs/start.sh
 export MAILER_STUBS=${MAILER_STUBS:-/tmp/mailer-stubs}
 export http_proxy=http://127.0.0.1:8118 MONO_IOMAP=all
-export HOME=$(mktemp -d)
 runner=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/nunit.consolerunner/3.16.3/tools/nunit3-console.exe
+export HOME=$(mktemp -d)
 status=0
 xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll --noheader --result=tests/bin/TestResult.xml || status=$?
 python3 - <<'PY'

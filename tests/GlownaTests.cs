@@ -45,9 +45,17 @@ namespace Tests
                 ((BarItem)vrlPozycja).PerformClick();
         }
 
+        static string[] Napisy(Control vrpKontrolka)
+        {
+            return vrpKontrolka.Controls.Cast<Control>().SelectMany(Napisy).Concat(new[] { vrpKontrolka.Text })
+                .Concat(vrpKontrolka is ToolStrip ? ((ToolStrip)vrpKontrolka).Items.Cast<ToolStripItem>().Select(i => i.Text) : new string[0]).ToArray();
+        }
+
         [Test]
         public void ModulyOtwieraneZPaskaIMenuScalajaSwojPasekZDolnym()
         {
+            CollectionAssert.IsSubsetOf(new[] { "Program", "Moduły", "Administracja", "elmeTia", "Wezwania", "Reklama", "Ustawienia",
+                "Odśwież", "Eksport", "Odznacz wszystkie", "Wariant ()", "Kreator wariantów", "Zalogowany:" }, Napisy(vrcOkno));
             Kliknij("navBarItemWezwania");
             UC_Wysylanie vrlWezwania = Modul;
             Assert.IsInstanceOf<UC_Wezwania>(vrlWezwania);
