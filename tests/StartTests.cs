@@ -27,6 +27,7 @@ namespace Tests
             Ustawienia.Default.Reload();
             StringAssert.Contains("Initial Catalog=Firma_Druga", Ustawienia.Default.elmeTiaConnectionString);
             Assert.IsFalse(Ustawienia.Default.Start);
+            Assert.AreEqual("127.0.0.1", Ustawienia.Default.SmtpSerwer, "the other settings keep their values");
             Assert.IsFalse(vrlOkno.Visible, "the program ends after the choice");
         }
 

@@ -26,7 +26,10 @@ namespace Tests
         [SetUp]
         public void Przygotuj()
         {
-            Ustawienia.Default.Reset();
+            string vrlDane = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string vrlPlik in Directory.Exists(vrlDane) ? Directory.GetFiles(vrlDane, "user.config", SearchOption.AllDirectories) : new string[0])
+                File.Delete(vrlPlik);
+            Ustawienia.Default.Reload();
             Cl_Wspolna.vrsCiagPolaczenia = Ustawienia.Default.elmeTiaConnectionString;
             Okna.Start();
         }
