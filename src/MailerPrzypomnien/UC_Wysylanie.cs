@@ -192,12 +192,12 @@ namespace MailerPrzypomnien
             {
                 Cl_Wspolna.Blad(vrlEx.Message);
             }
-            PerformLoading("Pobieranie rozrachunków...");
+            Odswiez();
         }
 
         private void frintFiltr_EditValueChanged(object sender, EventArgs e)
         {
-            PerformLoading("Pobieranie rozrachunków...");
+            Odswiez();
         }
 
         private void backgroundWorkerPobieranieDanych_DoWork(object sender, DoWorkEventArgs e)

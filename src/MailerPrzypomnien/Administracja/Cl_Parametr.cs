@@ -50,11 +50,8 @@ namespace MailerPrzypomnien.Administracja
             vrlUstawienia.SmsHaslo = SmsHaslo;
             vrlUstawienia.SmsNadawca = SmsNadawca;
 
-            // brakujący szablon zostaje bez zmian
-            string vrlTresc;
             foreach (string vrlNazwa in vrcSzablony)
-                if (Wiadomosci.TryGetValue(vrlNazwa, out vrlTresc))
-                    vrlUstawienia[vrlNazwa] = vrlTresc;
+                vrlUstawienia[vrlNazwa] = Wiadomosci[vrlNazwa];
 
             vrlUstawienia.Save();
         }

@@ -21,7 +21,7 @@ namespace MailerPrzypomnien.Administracja
             vrcPolecenie = new Cl_Polecenie(Cl_Wspolna.vrsCiagPolaczenia);
 
             frtxtSmtpSerwer.Text = vrcParametr.SmtpSerwer;
-            frintSmtpPort.Value = Math.Max(frintSmtpPort.Minimum, Math.Min(frintSmtpPort.Maximum, vrcParametr.SmtpPort));
+            frintSmtpPort.Value = vrcParametr.SmtpPort;
             frchkSmtpSsl.Checked = vrcParametr.SmtpSsl;
             frtxtSmtpLogin.Text = vrcParametr.SmtpLogin;
             frtxtSmtpHaslo.Text = vrcParametr.SmtpHaslo;
@@ -39,17 +39,7 @@ namespace MailerPrzypomnien.Administracja
         /// <summary>Wstawia znacznik w miejscu kursora treści reklamy, zastępując zaznaczenie.</summary>
         public void TagWstaw(string vrpTag)
         {
-            if (string.IsNullOrEmpty(vrpTag))
-                return;
-
-            int vrlStart = frtxtReklamaTresc.SelectionStart;
-            int vrlDlugosc = frtxtReklamaTresc.SelectionLength;
-            string vrlTekst = frtxtReklamaTresc.Text;
-
-            frtxtReklamaTresc.Focus();
-            frtxtReklamaTresc.Text = vrlTekst.Substring(0, vrlStart) + vrpTag + vrlTekst.Substring(vrlStart + vrlDlugosc);
-            frtxtReklamaTresc.SelectionStart = vrlStart + vrpTag.Length;
-            frtxtReklamaTresc.SelectionLength = 0;
+            frtxtReklamaTresc.SelectedText = vrpTag;
         }
 
         private void btnWykonaj_Click(object sender, EventArgs e)
@@ -74,15 +64,7 @@ namespace MailerPrzypomnien.Administracja
             vrcParametr.Wiadomosci["ReklamaTresc"] = frtxtReklamaTresc.Text;
             vrcParametr.Wiadomosci["SmsTresc"] = frtxtSmsTresc.Text;
 
-            try
-            {
-                vrcParametr.Zapisz();
-            }
-            catch (Exception vrlEx)
-            {
-                Cl_Wspolna.Blad("Nie udało się zapisać ustawień.\n" + vrlEx.Message);
-                return;
-            }
+            vrcParametr.Zapisz();
             this.DialogResult = DialogResult.OK;
         }
     }
