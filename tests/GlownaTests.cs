@@ -85,12 +85,13 @@ namespace Tests
             Assert.AreEqual(5, Widok.SelectedRowsCount, "all rows are selected after loading");
 
             LookUpEdit vrlGrupa = Pole<LookUpEdit>(Modul, "frintGrupaKh");
-            vrlGrupa.EditValue = 1;
+            vrlGrupa.SelectedIndex = vrlGrupa.FindStringExact("Hurt");
             CollectionAssert.AreEquivalent(new[] { "ABC", "ABC", "BEZMAIL" },
                 Enumerable.Range(0, Widok.RowCount).Select(i => Widok.GetDataRow(i)["adr_Symbol"].ToString()));
 
-            vrlGrupa.EditValue = null;
-            Pole<LookUpEdit>(Modul, "frintCechaKh").EditValue = 1;
+            vrlGrupa.SelectedIndex = 0;
+            LookUpEdit vrlCecha = Pole<LookUpEdit>(Modul, "frintCechaKh");
+            vrlCecha.SelectedIndex = vrlCecha.FindStringExact("VIP");
             Assert.AreEqual(2, Widok.RowCount);
             Assert.AreEqual(30, Widok.GetDataRow(0)["DniSpoznienia"]);
 
@@ -152,6 +153,7 @@ namespace Tests
             CollectionAssert.AreEqual(new[] { "adr_Symbol", "naleznosc" },
                 Widok.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => c.FieldName));
             Assert.AreEqual("Wariant (Krotki)", vrlLista.Caption);
+            Assert.AreEqual(Widok.RowCount, Widok.SelectedRowsCount, "a relayout keeps the selected rows");
         }
     }
 }

@@ -39,13 +39,14 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemLookUpEdit : RepositoryItemTextEdit
 	{
 		internal Action Changed;
-		object source; string nullText, display, key; int rows = 7, popup;
+		object source; string nullText, display, key, member; int rows = 7, popup;
 		void Set<T>(ref T field, T v) { field = v; Changed?.Invoke(); }
 		public DxCollection<EditorButton> Buttons { get; } = new DxCollection<EditorButton>();
 		public DxCollection<LookUpColumnInfo> Columns { get; } = new DxCollection<LookUpColumnInfo>();
 		public string NullText { get => nullText; set => Set(ref nullText, value); }
 		public int PopupWidth { get => popup; set => Set(ref popup, value); }
-		public object DataSource { get => source; set => Set(ref source, value); }
+		/// <summary>A BindingSource is read through its DataMember, kept as last set: Mono clears one that a parent still initialising cannot resolve.</summary>
+		public object DataSource { get => source; set { Set(ref source, value); if (value is BindingSource b) { b.DataMemberChanged += (o, e) => { if (b.DataMember != "") member = b.DataMember; }; b.ListChanged += (o, e) => Changed?.Invoke(); } } }
 		public string DisplayMember { get => display; set => Set(ref display, value); }
 		public string ValueMember { get => key; set => Set(ref key, value); }
 		public int DropDownRows { get => rows; set => Set(ref rows, value); }
@@ -56,7 +57,7 @@ namespace DevExpress.XtraEditors.Repository
 			return null;
 		}
 
-		internal IList List => source is IListSource s ? s.GetList() : source as IList;
+		internal IList List => source is BindingSource b ? ListBindingHelper.GetList(b.DataSource, member ?? b.DataMember) as IList : source is IListSource s ? s.GetList() : source as IList;
 		internal IEnumerable<object> Rows { get { var l = List; if (l != null) foreach (var r in l) yield return r; } }
 		internal object KeyOf(object row) => string.IsNullOrEmpty(key) ? row : Field(row, key);
 		internal static object Field(object row, string name) => TypeDescriptor.GetProperties(row)[name]?.GetValue(row);

@@ -75,9 +75,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		internal override void Relayout()
 		{
 			if (init || G == null || GridControl.MainView != this) return;
+			var selected = GetSelectedRows();
 			G.Columns.Clear();
 			foreach (var c in Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
 				G.Columns.Add(new DataGridViewTextBoxColumn { Name = c.FieldName, DataPropertyName = c.FieldName, HeaderText = string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption });
+			foreach (DataGridViewRow r in G.Rows) r.Selected = selected.Contains(r.Index);
 		}
 
 		/// <summary>Header line, then one line per row of the shown columns as displayed; ';'-separated, UTF-8.</summary>
