@@ -75,7 +75,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		internal override void Relayout()
 		{
 			if (init || G == null || GridControl.MainView != this) return;
-			var selected = GetSelectedRows();
+			var selected = new System.Collections.Generic.HashSet<int>(GetSelectedRows());
 			G.Columns.Clear();
 			foreach (var c in Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
 				G.Columns.Add(new DataGridViewTextBoxColumn { Name = c.FieldName, DataPropertyName = c.FieldName, HeaderText = string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption });
