@@ -87,14 +87,16 @@ namespace Tests
             string vrlLog = Path.Combine(Sms, "zadania.log");
             int vrlPrzed = File.ReadAllLines(vrlLog).Length;
             elmeTia.SMS.SMS vrlSms = new elmeTia.SMS.SMS("elmetia", "bramka", false, "");
-            vrlSms.SprawdzKonto();
-            vrlSms.SprawdzStatus("0123456789abcdef0123456789abcdef");
+            StringAssert.StartsWith("Points: ", vrlSms.SprawdzKonto());
+            Assert.IsTrue(vrlSms.Wyslij("Ekspres", "601234567", true));
+            StringAssert.EndsWith(vrlSms.IdWiadomosci + " DELIVERED", vrlSms.SprawdzStatus(vrlSms.IdWiadomosci));
 
             string[] vrlNowe = File.ReadAllLines(vrlLog).Skip(vrlPrzed).ToArray();
-            Assert.AreEqual(2, vrlNowe.Length);
+            Assert.AreEqual(3, vrlNowe.Length);
             string vrlMd5 = string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes("bramka")).Select(b => b.ToString("x2")));
             StringAssert.Contains("/send.do?username=elmetia&password=" + vrlMd5, vrlNowe[0]);
-            StringAssert.Contains("/msg_status.php?sms_id=0123456789abcdef0123456789abcdef", vrlNowe[1]);
+            StringAssert.Contains("&express=1", vrlNowe[1]);
+            StringAssert.Contains("/msg_status.php?sms_id=" + vrlSms.IdWiadomosci, vrlNowe[2]);
             CollectionAssert.IsEmpty(Okna.Komunikaty);
         }
     }

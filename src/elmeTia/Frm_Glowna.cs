@@ -166,8 +166,8 @@ namespace elmeTia
         /// <summary>
         /// Returns 1 when the control was placed in the panel, and 0 when a control with the same
         /// Name is already shown. Name is the only key, so each module must get a fixed, distinct
-        /// Name. Without history, the replaced control is only removed from the panel, not disposed
-        /// here.
+        /// Name. Without history, the replaced control, or the one passed in when 0 is returned, is
+        /// disposed.
         /// </summary>
         private int PanelDodajObiekt(UC_Obiekt vrpKontrolka, bool vrpPamietajHistorie)
         {
@@ -238,7 +238,12 @@ namespace elmeTia
             {
                 if (!frmPanel.Controls.ContainsKey(vrpKontrolka.Name))
                 {
+                    UC_Obiekt vrlObiektAktywny = frmPanel.Controls.Count > 0 ? (UC_Obiekt)frmPanel.Controls[0] : null;
                     PanelWyczysc();
+                    if (vrlObiektAktywny != null)
+                    {
+                        vrlObiektAktywny.Dispose();
+                    }
 
                     vrpKontrolka.Dock = DockStyle.Fill;
 
@@ -250,6 +255,7 @@ namespace elmeTia
                 }
                 else
                 {
+                    vrpKontrolka.Dispose();
                     vrlWynik = 0;
                 }
             }
@@ -357,6 +363,7 @@ namespace elmeTia
             {
                 MailerPrzypomnien.Administracja.Frm_Ustawienia vrlForm = new Frm_Ustawienia();
                 vrlForm.ShowDialog();
+                vrlForm.Dispose();
             }
             catch (Exception vrlEx)
             {
@@ -388,7 +395,7 @@ namespace elmeTia
         {
             UC_Wezwania vrcUC_Korespondencja = new UC_Wezwania();
             // Because of this fixed Name, a second click while the module is shown returns 0. The
-            // existing instance stays, and the one just created is not added.
+            // existing instance stays, and the one just created is disposed.
             vrcUC_Korespondencja.Name = "UC_Korespondencja";
             PanelDodajObiekt(vrcUC_Korespondencja, false);
         }
@@ -419,6 +426,7 @@ namespace elmeTia
         {
             MailerPrzypomnien.Administracja.Frm_Ustawienia vrcForm = new Frm_Ustawienia();
             vrcForm.ShowDialog();
+            vrcForm.Dispose();
         }
 
         private void tbbZazbaczWszystkie_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -177,13 +177,13 @@ namespace elmeTia
                     frintUzytkownik.Properties.DisplayMember = "uz_nazwisko";
 
                 }
-                catch (SqlException vrpWyjatekSQL)
+                catch (SqlException)
                 {
-                    throw vrpWyjatekSQL;
+                    throw;
                 }
-                catch (Exception vrpWyjatek)
+                catch (Exception)
                 {
-                    throw vrpWyjatek;
+                    throw;
                 }
                 finally
                 {
@@ -225,13 +225,13 @@ namespace elmeTia
                     frintUzytkownik.Properties.DataSource = vrcBinding;
                     frintUzytkownik.Properties.DisplayMember = "uz_nazwisko";
                 }
-                catch (SqlException vrpWyjatekSQL)
+                catch (SqlException)
                 {
-                    throw vrpWyjatekSQL;
+                    throw;
                 }
-                catch (Exception vrpWyjatek)
+                catch (Exception)
                 {
-                    throw vrpWyjatek;
+                    throw;
                 }
                 finally
                 {
@@ -334,7 +334,7 @@ namespace elmeTia
 
                     if (vrlidSferaKlasaDodatkow.SzyfrySaRowne(vrsHaslo, vrloWybranyUzytkownik["uz_haslo"].ToString().Trim()))
                     {
-                        Cl_Wspolna.vrsUzytkownikId = Convert.ToInt16(vrloWybranyUzytkownik["uz_Id"]);
+                        Cl_Wspolna.vrsUzytkownikId = Convert.ToInt32(vrloWybranyUzytkownik["uz_Id"]);
                         Cl_Wspolna.vrsUzytkownikNazwa = vrloWybranyUzytkownik["uz_nazwisko"].ToString();
                         Cl_Wspolna.vrsUzytkownikHaslo = vrsHaslo;
                         Cl_Wspolna.vrsUzytkownikNazwaSub = vrloWybranyUzytkownik["uz_nazwisko"].ToString();

@@ -15,6 +15,11 @@ namespace elmeTia.SMS
         private string nadawca;
 
         /// <summary>
+        /// Identyfikator ostatnio wysłanej wiadomości
+        /// </summary>
+        public string IdWiadomosci { get; private set; }
+
+        /// <summary>
         /// Konstruktor klasy SMS
         /// </summary>
         /// <param name="login">login użytkownika SMSAPI</param>
@@ -32,7 +37,7 @@ namespace elmeTia.SMS
         /// <summary>
         /// Sprawdza stan konta
         /// </summary>
-        public void SprawdzKonto()
+        public string SprawdzKonto()
         {
             // link pod API smsapi.pl
             string szablon_url = "http://api.smsapi.pl/send.do?username=uzytkownik&password=haslo&points=1";
@@ -64,6 +69,7 @@ namespace elmeTia.SMS
                     SB.Append(Str);
                     rozmiarCiagu = strmRead.Read(strmBuffer, 0, 256);
                 }
+                kod_html = SB.ToString();
 
                 strmRead.Close();
                 odp.Close();
@@ -72,6 +78,7 @@ namespace elmeTia.SMS
             {
                 MessageBox.Show(exept.Message.ToString());
             }
+            return kod_html;
         }
 
         /// <summary>
@@ -84,7 +91,7 @@ namespace elmeTia.SMS
         public bool Wyslij(string wiadomosc, string numer, bool express)
         {
             // link pod API statsms.net
-            string szablon_url = "http://api.statsms.net/send.php?user=#uzytkownik#&pass=#haslo#&type=sms&number=#numerdo#&text=#wiadomosc#";
+            string szablon_url = "http://api.statsms.net/send.php?user=#uzytkownik#&pass=#haslo#&type=sms&number=#numerdo#&text=#wiadomosc##rodzaj#";
             // uzupełnij nazwę użytkownika oraz zakodowane hasło
             szablon_url = szablon_url.Replace("#uzytkownik#", URLEncode(login));
             szablon_url = szablon_url.Replace("#haslo#", URLEncode(haslo));
@@ -116,10 +123,9 @@ namespace elmeTia.SMS
             if (nadawca != "")
             {
                 szablon_url = szablon_url + "&from=#nadawca#";
-                szablon_url = szablon_url.Replace("#nadawca#", nadawca);
+                szablon_url = szablon_url.Replace("#nadawca#", URLEncode(nadawca));
             }
 
-            string kod_html;
             HttpWebRequest zadanie = (HttpWebRequest)HttpWebRequest.Create(szablon_url);
             ASCIIEncoding kodowanie = new ASCIIEncoding();
             zadanie.Method = "POST";
@@ -161,7 +167,7 @@ namespace elmeTia.SMS
                 else if (SB.ToString().Trim().Substring(8, 3).Contains("204")) { throw new Exception("Konto nieaktywne"); }
                 else if (SB.ToString().Trim().Substring(8, 3).Contains("205")) { throw new Exception("Sieć docelowa zablokowana"); }
                 else if (SB.ToString().Trim().Substring(8, 3).Contains("301")) { throw new Exception("Brak lub błędny identyfikator wiadomości"); }
-                else { kod_html = SB.ToString().Substring(17, 32).Trim(); }
+                else { IdWiadomosci = SB.ToString().Substring(17, 32).Trim(); }
             }
             return true;
         }
@@ -170,7 +176,7 @@ namespace elmeTia.SMS
         /// Sprawdzenie statusu wysłanego SMS
         /// </summary>
         /// <param name="smsId">Identyfikator wiadomości SMS</param>
-        public void SprawdzStatus(string smsId)
+        public string SprawdzStatus(string smsId)
         {
             // link pod API statsms.net
             string szablon_url = "http://api.statsms.net/msg_status.php?sms_id=#smsID#";
@@ -200,6 +206,7 @@ namespace elmeTia.SMS
                     SB.Append(Str);
                     rozmiarCiagu = strmRead.Read(strmBuffer, 0, 256);
                 }
+                kod_html = SB.ToString();
 
                 strmRead.Close();
                 odp.Close();
@@ -208,6 +215,7 @@ namespace elmeTia.SMS
             {
                 MessageBox.Show("Błąd: " + exept.Message.ToString());
             }
+            return kod_html;
         }
 
         /// <summary>
