@@ -386,18 +386,18 @@ namespace elmeTia
             
         }
 
-        private void navBarItemKorespondencja_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
+        private void navBarItemWezwania_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
-            this.ZaladujKorespondencje();          
+            this.ZaladujWezwania();          
         }
 
-        private void ZaladujKorespondencje()
+        private void ZaladujWezwania()
         {
-            UC_Wezwania vrcUC_Korespondencja = new UC_Wezwania();
+            UC_Wezwania vrcUC_Wezwania = new UC_Wezwania();
             // Because of this fixed Name, a second click while the module is shown returns 0. The
             // existing instance stays, and the one just created is disposed.
-            vrcUC_Korespondencja.Name = "UC_Korespondencja";
-            PanelDodajObiekt(vrcUC_Korespondencja, false);
+            vrcUC_Wezwania.Name = "UC_Wezwania";
+            PanelDodajObiekt(vrcUC_Wezwania, false);
         }
 
         private void ZaladujReklame()
@@ -419,7 +419,7 @@ namespace elmeTia
 
         private void mmiWezwania_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.ZaladujKorespondencje();
+            this.ZaladujWezwania();
         }
 
         private void mmiUstawienia_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -429,7 +429,7 @@ namespace elmeTia
             vrcForm.Dispose();
         }
 
-        private void tbbZazbaczWszystkie_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void tbbZaznaczWszystkie_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Boolean vrlWynik;
 
@@ -709,7 +709,7 @@ namespace elmeTia
             this.tbbZaznaczWszystkie.Id = 32;
             this.tbbZaznaczWszystkie.ImageIndex = 3;
             this.tbbZaznaczWszystkie.Name = "tbbZaznaczWszystkie";
-            this.tbbZaznaczWszystkie.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.tbbZazbaczWszystkie_ItemClick);
+            this.tbbZaznaczWszystkie.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.tbbZaznaczWszystkie_ItemClick);
             // 
             // frmWariantLista
             // 
@@ -798,7 +798,7 @@ namespace elmeTia
             this.navBarItemWezwania.Caption = "Wezwania";
             this.navBarItemWezwania.LargeImageIndex = 1;
             this.navBarItemWezwania.Name = "navBarItemWezwania";
-            this.navBarItemWezwania.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.navBarItemKorespondencja_LinkClicked);
+            this.navBarItemWezwania.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.navBarItemWezwania_LinkClicked);
             // 
             // navBarItemReklama
             // 
