@@ -179,8 +179,6 @@ namespace elmeTia
                 {
                     if (vrlObiekt.Name == vrpKontrolka.Name)
                     {
-                        UC_Obiekt vrlObiektTmp = vrlObiekt;
-
                         vrcListaObiektow.Remove(vrlObiekt);
 
                         UC_Obiekt vrlObiektAktywny = (UC_Obiekt)frmPanel.Controls[0];
@@ -188,8 +186,8 @@ namespace elmeTia
 
                         PanelWyczysc();
 
-                        vrlObiektTmp.Dock = DockStyle.Fill;
-                        frmPanel.Controls.Add(vrlObiektTmp);
+                        vrlObiekt.Dock = DockStyle.Fill;
+                        frmPanel.Controls.Add(vrlObiekt);
 
                         PodepnijPozycjeMenu(true);
 
@@ -431,8 +429,6 @@ namespace elmeTia
 
         private void tbbZaznaczWszystkie_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Boolean vrlWynik;
-
             if (frmPanel.Controls.Count == 0)
             {
                 return;
@@ -441,9 +437,7 @@ namespace elmeTia
             UC_Obiekt vrlObiekt = (UC_Obiekt)frmPanel.Controls[0];
             // The caption follows the returned state. True means everything is now selected, so
             // the button offers to unselect.
-            vrlWynik = vrlObiekt.ZaznaczWszystkie();
-
-            if (vrlWynik)
+            if (vrlObiekt.ZaznaczWszystkie())
             {
                 tbbZaznaczWszystkie.Caption = "Odznacz wszystkie";
             }

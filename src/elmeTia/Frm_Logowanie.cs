@@ -163,8 +163,7 @@ namespace elmeTia
                     {
                         while (vrcDataReader.Read())
                         {
-                            object[] values = new object[] { vrcDataReader[0], vrcDataReader[1], vrcDataReader[2], vrcDataReader[3], vrcDataReader[4], vrcDataReader[5] };
-                            vrcUzytkownicy.Rows.Add(values);
+                            vrcUzytkownicy.Rows.Add(vrcDataReader[0], vrcDataReader[1], vrcDataReader[2], vrcDataReader[3], vrcDataReader[4], vrcDataReader[5]);
                         }
                     }
                     vrcDataReader.Close();
@@ -212,8 +211,7 @@ namespace elmeTia
                     {
                         while (vrcDataReader.Read())
                         {
-                            object[] values = new object[] { vrcDataReader[0], vrcDataReader[1], vrcDataReader[2] };
-                            vrcUzytkownicy.Rows.Add(values);
+                            vrcUzytkownicy.Rows.Add(vrcDataReader[0], vrcDataReader[1], vrcDataReader[2]);
                         }
                     }
                     vrcDataReader.Close();

@@ -50,7 +50,6 @@ namespace elmeTia.SMS
             try
             {
                 HttpWebRequest zadanie = (HttpWebRequest)HttpWebRequest.Create(szablon_url);
-                ASCIIEncoding kodowanie = new ASCIIEncoding();
                 zadanie.Method = "POST";
                 zadanie.KeepAlive = false;
                 zadanie.ProtocolVersion = HttpVersion.Version10;
@@ -65,8 +64,7 @@ namespace elmeTia.SMS
 
                 while (rozmiarCiagu > 0)
                 {
-                    String Str = new String(strmBuffer, 0, rozmiarCiagu);
-                    SB.Append(Str);
+                    SB.Append(strmBuffer, 0, rozmiarCiagu);
                     rozmiarCiagu = strmRead.Read(strmBuffer, 0, 256);
                 }
                 kod_html = SB.ToString();
@@ -76,7 +74,7 @@ namespace elmeTia.SMS
             }
             catch (Exception exept)
             {
-                MessageBox.Show(exept.Message.ToString());
+                MessageBox.Show(exept.Message);
             }
             return kod_html;
         }
@@ -127,7 +125,6 @@ namespace elmeTia.SMS
             }
 
             HttpWebRequest zadanie = (HttpWebRequest)HttpWebRequest.Create(szablon_url);
-            ASCIIEncoding kodowanie = new ASCIIEncoding();
             zadanie.Method = "POST";
             zadanie.KeepAlive = false;
             zadanie.ProtocolVersion = HttpVersion.Version10;
@@ -142,8 +139,7 @@ namespace elmeTia.SMS
 
             while (rozmiarCiagu > 0)
             {
-                String Str = new String(strmBuffer, 0, rozmiarCiagu);
-                SB.Append(Str);
+                SB.Append(strmBuffer, 0, rozmiarCiagu);
                 rozmiarCiagu = strmRead.Read(strmBuffer, 0, 256);
             }
 
@@ -187,7 +183,6 @@ namespace elmeTia.SMS
             try
             {
                 HttpWebRequest zadanie = (HttpWebRequest)HttpWebRequest.Create(szablon_url);
-                ASCIIEncoding kodowanie = new ASCIIEncoding();
                 zadanie.Method = "POST";
                 zadanie.KeepAlive = false;
                 zadanie.ProtocolVersion = HttpVersion.Version10;
@@ -202,8 +197,7 @@ namespace elmeTia.SMS
 
                 while (rozmiarCiagu > 0)
                 {
-                    String Str = new String(strmBuffer, 0, rozmiarCiagu);
-                    SB.Append(Str);
+                    SB.Append(strmBuffer, 0, rozmiarCiagu);
                     rozmiarCiagu = strmRead.Read(strmBuffer, 0, 256);
                 }
                 kod_html = SB.ToString();
@@ -213,7 +207,7 @@ namespace elmeTia.SMS
             }
             catch (Exception exept)
             {
-                MessageBox.Show("Błąd: " + exept.Message.ToString());
+                MessageBox.Show("Błąd: " + exept.Message);
             }
             return kod_html;
         }
@@ -258,8 +252,7 @@ namespace elmeTia.SMS
             string sNew = "";
             foreach (char _char in vrpS)
             {
-                int kod = _char;
-                sNew += "%" + string.Format("{0:x2}", System.Convert.ToUInt32(kod.ToString()));
+                sNew += "%" + string.Format("{0:x2}", (int)_char);
             }
             return sNew;
         }
